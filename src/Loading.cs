@@ -1,0 +1,34 @@
+using System;
+using System.Collections;
+using UnityEngine;
+using Boo.Lang;
+
+[Serializable]
+public class Loading : MonoBehaviour
+{
+	public float time;
+	
+	/// <summary>
+	/// A sleep timeout of -1 keeps the screen on.
+	/// </summary>
+	public virtual void Awake()
+	{
+	Screen.sleepTimeout = -1;
+	}
+	
+	public virtual void Start()
+	{
+	StartCoroutine(Load());
+	}
+	
+	public virtual void Update()
+	{
+	}
+	
+	public virtual IEnumerator Load()
+	{
+	// Waits time seconds before loading the menu scene.
+	yield return new WaitForSeconds(time);
+	Application.LoadLevel("Menu");
+	}
+}
