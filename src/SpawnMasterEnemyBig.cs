@@ -40,7 +40,7 @@ public int GameMode;
     {
 		
 
-        inimigosmortos = PlayerPrefs.GetInt("inimigosmortos");
+        inimigosmortos = PlayerPrefs.GetInt("enemiesmortos");
 
         // The wave size is republished every physics step.
         PlayerPrefs.SetInt("QuantEnemies", amountEnemies);
