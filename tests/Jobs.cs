@@ -29,6 +29,19 @@ public abstract class Fresh
 		return Get<Shining1>("Player");
 	}
 
+	/// <summary>Fase, past its first frame, with the best and the kills saved and the game-over screen on.</summary>
+	protected static GameOverResult GameOver(int best, int kills)
+	{
+		PlayerPrefs.SetInt("High", best);
+		Fase();
+		Engine.Frame(Step);
+		PlayerPrefs.SetInt("enemiesmortos", kills);
+		GameObject over = Get<Boneca>("Atena").gameOver;
+		over.active = true;
+		Engine.Frame(Step);
+		return over.GetComponent<GameOverResult>();
+	}
+
 	protected static enemy Enemy(int index)
 	{
 		return GameObject.FindGameObjectsWithTag("Enemy")[index].GetComponent<enemy>();
@@ -359,14 +372,7 @@ public class Jobs : Fresh
 	[Fact]
 	public void Game_over_shows_the_kills_marks_a_new_record_and_its_buttons_load_scenes()
 	{
-		PlayerPrefs.SetInt("High", 1);
-		Fase();
-		Engine.Frame(Step);
-		PlayerPrefs.SetInt("enemiesmortos", 3);
-		GameObject over = Get<Boneca>("Atena").gameOver;
-		over.active = true;
-		Engine.Frame(Step);
-		GameOverResult result = over.GetComponent<GameOverResult>();
+		GameOverResult result = GameOver(1, 3);
 		Assert.Equal("3", result.resulttext.text);
 		Assert.True(result.NewRecord.active);
 		Assert.Equal(3, PlayerPrefs.GetInt("High"));

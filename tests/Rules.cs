@@ -61,14 +61,7 @@ public class Rules : Fresh
 	[Fact]
 	public void No_record_badge_when_the_best_is_not_beaten()
 	{
-		PlayerPrefs.SetInt("High", 5);
-		Fase();
-		Engine.Frame(Step);
-		PlayerPrefs.SetInt("enemiesmortos", 3);
-		GameObject over = Get<Boneca>("Atena").gameOver;
-		over.active = true;
-		Engine.Frame(Step);
-		Assert.False(over.GetComponent<GameOverResult>().NewRecord.active);
+		Assert.False(GameOver(5, 3).NewRecord.active);
 		Assert.Equal(5, PlayerPrefs.GetInt("High"));
 	}
 
