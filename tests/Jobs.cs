@@ -60,7 +60,7 @@ public abstract class Fresh
 		Assert.True(Vector3.Distance(expected, actual) < 0.01f, $"({actual.x}, {actual.y}, {actual.z})");
 	}
 
-	protected static StringWriter Console()
+	protected static StringWriter CaptureConsole()
 	{
 		StringWriter console = new StringWriter();
 		System.Console.SetOut(console);
@@ -115,7 +115,7 @@ public class Jobs : Fresh
 	public void Social_opens_the_touched_icons_page_and_pausing_stops_time()
 	{
 		Scenes.Build("Menu");
-		StringWriter console = Console();
+		StringWriter console = CaptureConsole();
 		Touches(TouchPhase.Began, Scenes.Centre("socialF"));
 		Assert.Equal("OpenURL http://social.example/pages/studio", console.ToString().Trim());
 		GameObject social = GameObject.Find("Social");

@@ -84,7 +84,7 @@ public class Rules : Fresh
 	public void A_touch_that_does_not_begin_on_an_icon_opens_nothing()
 	{
 		Scenes.Build("Menu");
-		StringWriter console = Console();
+		StringWriter console = CaptureConsole();
 		Touches(TouchPhase.Moved, Scenes.Centre("socialY"));
 		Touches(TouchPhase.Ended, Scenes.Centre("socialT"));
 		Touches(TouchPhase.Began, Scenes.Centre("Play"));
