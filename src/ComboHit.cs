@@ -39,7 +39,8 @@ public class ComboHit : MonoBehaviour
 	public virtual void FixedUpdate()
 	{
 	// The shared count is read from PlayerPrefs, so any script can raise it without holding a
-	// reference here.
+	// reference here. A new count stops the break timer, so the count's block below starts it again.
+	if (cf != PlayerPrefs.GetInt("ComboHit")) timetobreak = 0;
 	cf = PlayerPrefs.GetInt("ComboHit");
 	}
 	
@@ -92,8 +93,8 @@ public class ComboHit : MonoBehaviour
 	// Count 6 shows pop-up 2, 7 shows 3, and so on up to 10 showing 6; the count that breaks the
 	// combo is any of these held until the timer runs out.
 	if (cf == 6){
-	// A timer of 0 means not running, so it is reloaded from tb; it is shared by all counts, so
-	// raising the count does not restart it.
+	// A timer of 0 means not running, so it is reloaded from tb; FixedUpdate stops it when the count
+	// changes, so each count gets the full tb.
 	if (timetobreak == 0){
 	timetobreak = tb;
 	}

@@ -16,6 +16,7 @@ public class SapwnMagias : MonoBehaviour
 	public GameObject[] enemies;
 	public int ac;
 	public bool Spawnbool;
+	public bool spawnando;
 	
 	public virtual void Start()
 	{
@@ -39,9 +40,9 @@ public class SapwnMagias : MonoBehaviour
 	Spawnbool = true;
 	}
 	}
-	if ((Spawnbool == debnum && i == 0)){
-	// A new wave starts only once the flag is set and no "Magia" object is left; the flag is
-	// cleared so this runs once per empty scene.
+	if ((Spawnbool == debnum && i == 0 && !spawnando)){
+	// A new wave starts only once the flag is set, no "Magia" object is left and the last wave is
+	// all spawned; the flag is cleared so this runs once per empty scene.
 	StartCoroutine(Spawn());
 	Spawnbool = false;
 	Debug.Log("IIIIIIIIIINNNNNNNNNNNNNNVVVVVVk");
@@ -51,6 +52,7 @@ public class SapwnMagias : MonoBehaviour
 	public virtual IEnumerator Spawn()
 	{
 	Spawnbool = false;
+	spawnando = true;
 	for (int i = 0; i < amountEnemies; i++){
 	// The wait comes before each spawn, so even the first enemy arrives after a random delay.
 	yield return new WaitForSeconds(UnityEngine.Random.Range(yieldTimeMin, yieldTimeMax));
@@ -59,5 +61,6 @@ public class SapwnMagias : MonoBehaviour
 	// Every enemy spawns with Mira's rotation, whichever spawn point is picked.
 	Instantiate(enemy, spawnPoint.position, Mira.rotation);
 	}
+	spawnando = false;
 	}
 }

@@ -51,6 +51,7 @@ public class Shining1 : MonoBehaviour
     public bool SwordMode;
     public bool ativAtaque;
     public float attacktimer;
+    public bool desativandoEfeitos;
 
     public virtual void Awake()
     {
@@ -126,14 +127,14 @@ public class Shining1 : MonoBehaviour
         // efeito confuso
         if (efeitoconfuso == true)
         {
-            // A new DesativEfeitos coroutine starts on every frame the flag stays set.
-            StartCoroutine(DesativEfeitos());
+            // DesativEfeitos starts again once the one running has ended, while a flag stays set.
+            if (!desativandoEfeitos) StartCoroutine(DesativEfeitos());
         }
 
         // efeito paralisado
         if (efeitoparalisado == true)
         {
-            StartCoroutine(DesativEfeitos());
+            if (!desativandoEfeitos) StartCoroutine(DesativEfeitos());
             // paralieffect runs from 1 down and resets to 1 after passing 0. From 0.5 down the
             // hero is held still, so each second is about half free and half frozen.
             if (paralieffect > 0)
@@ -153,22 +154,22 @@ public class Shining1 : MonoBehaviour
         {
             // With controlar false, taps are ignored until DesativEfeitos sets it back to true.
             controlar = false;
-            StartCoroutine(DesativEfeitos());
+            if (!desativandoEfeitos) StartCoroutine(DesativEfeitos());
         }
 
         // efeito sono
         if (efeitodormindo == true)
         {
             controlar = false;
-            StartCoroutine(DesativEfeitos());
+            if (!desativandoEfeitos) StartCoroutine(DesativEfeitos());
         }
 
         // efeito envenenado
         if (efeitoenvenenado == true)
         {
-            // Reapplied every frame while poisoned. For example, MaxMoveSpeed 10 gives 5.
-            moveSpeed = MaxMoveSpeed / 2;
-            StartCoroutine(DesativEfeitos());
+            // Reapplied every frame while poisoned and moving. For example, MaxMoveSpeed 10 gives 5.
+            if (moveSpeed > 0) moveSpeed = MaxMoveSpeed / 2;
+            if (!desativandoEfeitos) StartCoroutine(DesativEfeitos());
         }
 
         // The sword swing runs only once the hero has stopped within 1 unit of the destination.
@@ -241,9 +242,14 @@ public class Shining1 : MonoBehaviour
             Special();
 
 
-        // Drains 10 energy per second, so going from 99.9 to 0 takes about 10 s.
+        // Drains 10 energy per second, so going from 99.9 to 0 takes about 10 s, and stops at 0.
         if (energiaDiminuir == true)
             energia -= Time.deltaTime * 10;
+        if (energia < 0)
+        {
+            energia = 0;
+            energiaDiminuir = false;
+        }
 
 
         //movimento
@@ -470,11 +476,13 @@ public class Shining1 : MonoBehaviour
 
 
     /// <summary>
-    /// The waits run one after another in this order. With confusion and paralysis both set,
-    /// paralysis clears tempefeito[1] + tempefeito[2] seconds after start. Index 0 is not read.
+    /// The waits run one after another in this order, and only one of these runs at a time. With
+    /// confusion and paralysis both set, paralysis clears tempefeito[1] + tempefeito[2] seconds after
+    /// start. Index 0 is not read.
     /// </summary>
     public IEnumerator DesativEfeitos()
     {
+        desativandoEfeitos = true;
         if (efeitoconfuso == true)
         {
             yield return new WaitForSeconds(tempefeito[1]);
@@ -504,6 +512,7 @@ public class Shining1 : MonoBehaviour
             yield return new WaitForSeconds(tempefeito[5]);
             efeitoenvenenado = false;
         }
+        desativandoEfeitos = false;
     
     }
     public virtual void OnCollisionEnter(Collision collision)

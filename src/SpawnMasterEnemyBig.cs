@@ -26,6 +26,7 @@ public int GameMode;
     public int aai = 0;
 	public bool Spawnbool;
 	public bool Spawnbool2;
+	public bool spawnando;
 	// Use this for initialization
 	public virtual void Start () {
     }
@@ -61,19 +62,20 @@ public int GameMode;
 					Spawnbool = true;
 		}
 		 // After the loop i equals enemies.Length. A wave therefore starts only when no enemies
-		 // are left after at least one had been seen.
-		 if (Spawnbool == true && i == 0) 
+		 // are left after at least one had been seen, and the last wave is all spawned.
+		 if (Spawnbool == true && i == 0 && !spawnando) 
 		{
 			StartCoroutine(Spawn());
 			Spawnbool = false;
 			Debug.Log("IIIIIIIIIINNNNNNNNNNNNNNVVVVVVk");
 		}
 		
-		// If any Enemy-tagged object exists, this object is deactivated, which stops its Update.
+		// If any Enemy-tagged object exists once its wave is all spawned, this object is deactivated,
+		// which stops its Update.
 		enemiesBig = GameObject.FindGameObjectsWithTag ("Enemy");
 		
 		for(int nd=0; nd < enemiesBig.Length; nd++)
-			if(nd == 0)
+			if(nd == 0 && !spawnando)
 				gameObject.active = false;
 		
 		
@@ -88,6 +90,7 @@ public int GameMode;
     public virtual IEnumerator Spawn ()
     {
 			Spawnbool = false;
+			spawnando = true;
             for (int i = 0; i < amountEnemies; i++)
             {
 				yield return new WaitForSeconds (Random.Range (yieldTimeMin, yieldTimeMax));				
@@ -98,6 +101,7 @@ public int GameMode;
                 // Spawn a random enemy at a random spawnpoint
                 Instantiate (enemyPrefab, spawn.position, Mira.rotation);
             }
+			spawnando = false;
 
     }
 	

@@ -54,6 +54,8 @@ public class enemy : MonoBehaviour
 
 	public int inimigosmortos;
 
+	public bool morrendo;
+
 	public enemy()
 	{
 	}
@@ -82,7 +84,7 @@ public class enemy : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// The stored kill count is reread each frame, so Morrer increments the latest saved total.
+		// The stored kill count is reread each frame; Morrer rereads it too, so deaths in one frame all count.
 		inimigosmortos = (int)PlayerPrefs.GetInt("enemiesmortos");
 		// A Special hit subtracts 10 and can push health below zero. Clamping to zero lets the
 		// equality check below still see the death.
@@ -90,8 +92,9 @@ public class enemy : MonoBehaviour
 		{
 			inimigovida = 0;
 		}
-		if (inimigovida == 0)
+		if (inimigovida == 0 && !morrendo)
 		{
+			morrendo = true;
 			StartCoroutine(Morrer());
 			collider.enabled = true;
 		}
@@ -218,7 +221,7 @@ public class enemy : MonoBehaviour
 	{
 		yield return new WaitForSeconds(0.5f);
 		DropEnergi();
-		inimigosmortos++;
+		inimigosmortos = PlayerPrefs.GetInt("enemiesmortos") + 1;
 		PlayerPrefs.SetInt("enemiesmortos", (int)inimigosmortos);
 		// The upper bound is exclusive, so any index is valid, but the array needs at least one
 		// prefab.

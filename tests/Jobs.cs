@@ -206,6 +206,11 @@ public class Jobs : Fresh
 		Near(new Vector3(-4, 0, -3), hero.destinationPosition);
 		Run(3.1f);
 		Assert.False(hero.efeitoconfuso);
+		Touch(hero.gameObject, Spell(1));
+		Run(2.9f);
+		Assert.True(hero.efeitoconfuso);
+		Run(0.2f);
+		Assert.False(hero.efeitoconfuso);
 
 		Touch(hero.gameObject, Spell(2));
 		Tap(6, 6);
@@ -219,6 +224,9 @@ public class Jobs : Fresh
 		Assert.False(hero.efeitoparalisado);
 
 		Touch(hero.gameObject, Spell(5));
+		Engine.Frame(Step);
+		Assert.Equal(0, hero.moveSpeed);
+		Tap(-6, -6);
 		Engine.Frame(Step);
 		Assert.Equal(hero.MaxMoveSpeed / 2, hero.moveSpeed);
 		Run(3.2f);
@@ -251,6 +259,9 @@ public class Jobs : Fresh
 		Assert.Null(GameObject.Find("Magia3(Clone)"));
 		Run(1);
 		Assert.InRange(hero.energia, 89, 90);
+		Run(10);
+		Assert.Equal(0, hero.energia);
+		Assert.False(hero.energiaDiminuir);
 	}
 
 	[Fact]
@@ -343,6 +354,11 @@ public class Jobs : Fresh
 		Run(1.1f);
 		Assert.False(combo.ShowComboHit[3]);
 		Assert.False(combo.ShowComboBreak);
+		PlayerPrefs.SetInt("ComboHit", 6);
+		Run(2);
+		PlayerPrefs.SetInt("ComboHit", 7);
+		Run(2);
+		Assert.Equal(7, PlayerPrefs.GetInt("ComboHit"));
 	}
 
 	[Fact]
@@ -395,16 +411,20 @@ public class Jobs : Fresh
 		Enemy(0).inimigovida = 0;
 		Run(0.6f);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Enemy"));
+		spawner.yieldTimeMin = spawner.yieldTimeMax = 1;
 		spawner.gameObject.active = true;
 		Engine.Frame(Step);
 		Assert.Equal(2, spawner.inimigosmortos);
 		Assert.Equal(spawner.amountEnemies, PlayerPrefs.GetInt("QuantEnemies"));
-		Run(spawner.yieldTimeMin - 0.1f);
+		Run(0.9f);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Enemy"));
 		Assert.True(spawner.gameObject.active);
-		Run(spawner.yieldTimeMax - spawner.yieldTimeMin + 0.2f);
+		Run(0.2f);
 		Vector3 place = Enemy(0).transform.position;
 		Assert.Contains(spawner.spawnPoints, point => point.position.Equals(place));
+		Touch(Enemy(0).gameObject, new GameObject("Fall") { tag = "DeadZone" });
+		Run(3);
+		Assert.Equal(spawner.amountEnemies - 1, GameObject.FindGameObjectsWithTag("Enemy").Length);
 		Assert.False(spawner.gameObject.active);
 	}
 
@@ -428,6 +448,13 @@ public class Jobs : Fresh
 		string[] names = GameObject.FindGameObjectsWithTag("Magia").Select(o => o.name).ToArray();
 		Assert.Equal(2, names.Length);
 		Assert.All(names, name => Assert.Matches("^Magia[45]\\(Clone\\)$", name));
+		waves.yieldTimeMin = 0.2f;
+		foreach (GameObject magia in GameObject.FindGameObjectsWithTag("Magia"))
+			UnityEngine.Object.Destroy(magia);
+		Run(0.3f);
+		UnityEngine.Object.Destroy(GameObject.FindGameObjectsWithTag("Magia")[0]);
+		Run(0.6f);
+		Assert.Single(GameObject.FindGameObjectsWithTag("Magia"));
 	}
 
 	[Fact]

@@ -66,7 +66,7 @@ public class Rules : Fresh
 	}
 
 	[Fact]
-	public void A_Special_hit_costs_ten_and_a_death_counts_once()
+	public void A_Special_hit_costs_ten_and_each_death_counts_once()
 	{
 		Fase();
 		Engine.Frame(Step);
@@ -76,8 +76,11 @@ public class Rules : Fresh
 		Run(0.35f);
 		Assert.Equal(1, foe.inimigovida);
 		Touch(foe.gameObject, new GameObject("Slash") { tag = "Special" });
-		Run(2);
-		Assert.Equal(1, PlayerPrefs.GetInt("enemiesmortos"));
+		Touch(Enemy(1).gameObject, new GameObject("Slash") { tag = "Special" });
+		Run(0.4f);
+		Engine.Frame(1);
+		Run(1);
+		Assert.Equal(2, PlayerPrefs.GetInt("enemiesmortos"));
 	}
 
 	[Fact]
