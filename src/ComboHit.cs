@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang;
 
 /// <summary>
 /// Slides combo pop-ups in and out and breaks the combo when the counter stays at one value for too

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
 
 /// <summary>
 /// Copies the player's position on every axis, and rotation parts as chosen by the flags.

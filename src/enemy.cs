@@ -1,9 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using UnityScript.Lang;
 using System.Collections.Generic;
-using Boo.Lang;
 
 [Serializable]
 public class enemy : MonoBehaviour

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using UnityScript.Lang;
-using Boo.Lang;
 
 [Serializable]
 public class energia : MonoBehaviour

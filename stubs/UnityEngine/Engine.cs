@@ -243,19 +243,3 @@ namespace UnityEngine
 		}
 	}
 }
-
-// The engine's script runtime libraries, which some scripts name in a using directive: a namespace
-// needs a type to be seen from another assembly, so each holds one internal marker and nothing else.
-namespace Boo.Lang
-{
-	internal static class Marker
-	{
-	}
-}
-
-namespace UnityScript.Lang
-{
-	internal static class Marker
-	{
-	}
-}
