@@ -83,7 +83,7 @@ public class enemy : MonoBehaviour
 	public virtual void Update()
 	{
 		// The stored kill count is reread each frame; Morrer rereads it too, so deaths in one frame all count.
-		inimigosmortos = (int)PlayerPrefs.GetInt("enemiesmortos");
+		inimigosmortos = PlayerPrefs.GetInt("enemiesmortos");
 		// A Special hit subtracts 10 and can push health below zero. Clamping to zero lets the
 		// equality check below still see the death.
 		if (inimigovida < 0)
@@ -101,7 +101,7 @@ public class enemy : MonoBehaviour
 		{
 			// While ball is set, speed is forced to three times moveSpeed and only the direction
 			// is kept, so moveSpeed 4 gives 12.
-			Vector3 velocity = rigidbody.velocity.normalized * moveSpeed * (float)3;
+			Vector3 velocity = rigidbody.velocity.normalized * moveSpeed * 3;
 			rigidbody.velocity = velocity;
 		}
 		if (!(moveSpeed <= MaxSpeed))
@@ -123,7 +123,7 @@ public class enemy : MonoBehaviour
 	{
 		ball = false;
 		ataque = true;
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		ataque = false;
 	}
 
@@ -154,22 +154,22 @@ public class enemy : MonoBehaviour
 		{
 			// Wall bounces zero the vertical speed. Up and Down send it along z at 30, and Right
 			// and Left take x from the x and xx fields.
-			rigidbody.velocity = new Vector3(rigidbody.velocity.x, (float)0, (float)(-30));
+			rigidbody.velocity = new Vector3(rigidbody.velocity.x, 0, -30);
 			Debug.Log("U");
 		}
 		if (collision.gameObject.name == "GroundedRight")
 		{
-			rigidbody.velocity = new Vector3(x, (int)0, rigidbody.velocity.z + 10);
+			rigidbody.velocity = new Vector3(x, 0, rigidbody.velocity.z + 10);
 			Debug.Log("R");
 		}
 		if (collision.gameObject.name == "GroundedLeft")
 		{
-			rigidbody.velocity = new Vector3(xx, (int)0, rigidbody.velocity.z + 10);
+			rigidbody.velocity = new Vector3(xx, 0, rigidbody.velocity.z + 10);
 			Debug.Log("L");
 		}
 		if (collision.gameObject.name == "GroundedDown")
 		{
-			rigidbody.velocity = new Vector3(rigidbody.velocity.x, (float)0, (float)30);
+			rigidbody.velocity = new Vector3(rigidbody.velocity.x, 0, 30);
 			Debug.Log("D");
 		}
 		if (collision.gameObject.name == "Ground")
@@ -193,7 +193,7 @@ public class enemy : MonoBehaviour
 
 	public virtual IEnumerator active()
 	{
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 	}
 
 	public virtual void Hit()
@@ -220,7 +220,7 @@ public class enemy : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		DropEnergi();
 		inimigosmortos = PlayerPrefs.GetInt("enemiesmortos") + 1;
-		PlayerPrefs.SetInt("enemiesmortos", (int)inimigosmortos);
+		PlayerPrefs.SetInt("enemiesmortos", inimigosmortos);
 		// The upper bound is exclusive, so any index is valid, but the array needs at least one
 		// prefab.
 		GameObject randomprefab = EspCoinPrefabs[UnityEngine.Random.Range(0, EspCoinPrefabs.Length)];

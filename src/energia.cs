@@ -27,7 +27,7 @@ public class energia : MonoBehaviour
 		ek = tamanho;
 		transform.rotation = UnityEngine.Random.rotation;
 		// The pickup flies off at 6 units per second along its random facing.
-		rigidbody.velocity = transform.forward * (float)6;
+		rigidbody.velocity = transform.forward * 6;
 	}
 
 	public virtual void Update()
