@@ -27,7 +27,6 @@ public class SapwnMagias : MonoBehaviour
 	
 	public virtual void Update()
 	{
-	bool debnum = true;
 	// i ends equal to the number of objects tagged "Magia", so i == 0 means none are left.
 	enemies = GameObject.FindGameObjectsWithTag("Magia");
 	int i;
@@ -39,7 +38,7 @@ public class SapwnMagias : MonoBehaviour
 	Spawnbool = true;
 	}
 	}
-	if ((Spawnbool == debnum && i == 0 && !spawnando)){
+	if (Spawnbool && i == 0 && !spawnando){
 	// A new wave starts only once the flag is set, no "Magia" object is left and the last wave is
 	// all spawned; the flag is cleared so this runs once per empty scene.
 	StartCoroutine(Spawn());

@@ -81,8 +81,6 @@ public class Shining1 : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        
-        PlayerPrefs.GetInt("ComboHit");
         // The combo count is reread from PlayerPrefs every physics step, so the stored value wins
         // over the field.
         ComboHit = PlayerPrefs.GetInt("ComboHit");
@@ -92,25 +90,25 @@ public class Shining1 : MonoBehaviour
             // limit must not exceed its positive limit.
             if (transform.position.x < xlimitn)
             {
-                transform.position = transform.position = new Vector3(xlimitn, transform.position.y, transform.position.z);
+                transform.position = new Vector3(xlimitn, transform.position.y, transform.position.z);
             }
             if (transform.position.x > xlimitp)
             {
-                transform.position = transform.position = new Vector3(xlimitp, transform.position.y, transform.position.z);
+                transform.position = new Vector3(xlimitp, transform.position.y, transform.position.z);
             }
             if (transform.position.z < zlimitn)
             {
-            transform.position = transform.position = new Vector3(transform.position.x, transform.position.y, zlimitn);
+            transform.position = new Vector3(transform.position.x, transform.position.y, zlimitn);
             }
             if (transform.position.z > zlimitp)
             {
-            transform.position = transform.position = new Vector3(transform.position.x, transform.position.y, zlimitp);
+            transform.position = new Vector3(transform.position.x, transform.position.y, zlimitp);
             }
             // Height is capped at 0 from above only, so the hero can sit below 0 but never above
             // it.
             if(transform.position.y > 0)
             {
-            transform.position = transform.position = new Vector3(transform.position.x, 0, transform.position.z);
+            transform.position = new Vector3(transform.position.x, 0, transform.position.z);
             }
 
     }

@@ -24,7 +24,6 @@ public class Sword : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        PlayerPrefs.GetInt("ComboHit");
         // Reread every physics step, so the saved count overrides any value set in the Inspector.
         ComboHit = PlayerPrefs.GetInt("ComboHit");
     }
