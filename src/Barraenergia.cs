@@ -46,7 +46,7 @@ public class Barraenergia : MonoBehaviour
 	{
 	GUI.depth = guiDepth;
 	// Drawing only on Repaint stops the texture being drawn again for layout and input events.
-	if ((Event.current.type == EventType.Repaint)){
+	if (Event.current.type == EventType.Repaint){
 	Rect rect = new Rect(x * dif, y * dif, Screen.width * w, Screen.height * h);
 	Graphics.DrawTexture(rect, texture, mat);
 	}

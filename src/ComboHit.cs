@@ -100,9 +100,9 @@ public class ComboHit : MonoBehaviour
 	// A new coroutine starts every frame; the pop-up hides only after the last one finishes,
 	// showCombo seconds after the count changes.
 	StartCoroutine(ShowTime2());
-	if(!(timetobreak <= 0)) timetobreak -= Time.deltaTime;
+	if (timetobreak > 0) timetobreak -= Time.deltaTime;
 	// Clamps to exactly 0 so the equality test below can fire.
-	if(!(timetobreak >= 0)) timetobreak = 0;
+	if (timetobreak < 0) timetobreak = 0;
 	if (timetobreak == 0){
 	StartCoroutine(ComboBracker());
 	}
@@ -112,8 +112,8 @@ public class ComboHit : MonoBehaviour
 	timetobreak = tb;
 	}
 	StartCoroutine(ShowTime3());
-	if(!(timetobreak <= 0)) timetobreak -= Time.deltaTime;
-	if(!(timetobreak >= 0)) timetobreak = 0;
+	if (timetobreak > 0) timetobreak -= Time.deltaTime;
+	if (timetobreak < 0) timetobreak = 0;
 	if (timetobreak == 0){
 	StartCoroutine(ComboBracker());
 	}
@@ -123,8 +123,8 @@ public class ComboHit : MonoBehaviour
 	timetobreak = tb;
 	}
 	StartCoroutine(ShowTime4());
-	if(!(timetobreak <= 0)) timetobreak -= Time.deltaTime;
-	if(!(timetobreak >= 0)) timetobreak = 0;
+	if (timetobreak > 0) timetobreak -= Time.deltaTime;
+	if (timetobreak < 0) timetobreak = 0;
 	if (timetobreak == 0){
 	StartCoroutine(ComboBracker());
 	}
@@ -134,8 +134,8 @@ public class ComboHit : MonoBehaviour
 	timetobreak = tb;
 	}
 	StartCoroutine(ShowTime5());
-	if(!(timetobreak <= 0)) timetobreak -= Time.deltaTime;
-	if(!(timetobreak >= 0)) timetobreak = 0;
+	if (timetobreak > 0) timetobreak -= Time.deltaTime;
+	if (timetobreak < 0) timetobreak = 0;
 	if (timetobreak == 0){
 	StartCoroutine(ComboBracker());
 	}
@@ -145,8 +145,8 @@ public class ComboHit : MonoBehaviour
 	timetobreak = tb;
 	}
 	StartCoroutine(ShowTime6());
-	if(!(timetobreak <= 0)) timetobreak -= Time.deltaTime;
-	if(!(timetobreak >= 0)) timetobreak = 0;
+	if (timetobreak > 0) timetobreak -= Time.deltaTime;
+	if (timetobreak < 0) timetobreak = 0;
 	if (timetobreak == 0){
 	StartCoroutine(ComboBracker());
 	}

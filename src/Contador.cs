@@ -18,6 +18,6 @@ public class Contador : MonoBehaviour
 	public virtual void Update()
 	{
 	inimigosmortos = PlayerPrefs.GetInt("enemiesmortos");
-	continimigosmortos.text = string.Format("{0}", inimigosmortos.ToString("0"));
+	continimigosmortos.text = inimigosmortos.ToString("0");
 	}
 }

@@ -16,11 +16,11 @@ public class GameOverButtons : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-	if ((Input.GetMouseButtonDown(0) && Play.HitTest(Input.mousePosition))){
+	if (Input.GetMouseButtonDown(0) && Play.HitTest(Input.mousePosition)){
 	// Scene names must match the build settings.
 	Application.LoadLevel("Fase");
 	}
-	if ((Input.GetMouseButtonDown(0) && Menu.HitTest(Input.mousePosition))){
+	if (Input.GetMouseButtonDown(0) && Menu.HitTest(Input.mousePosition)){
 	Application.LoadLevel("Menu");
 	}
 	}

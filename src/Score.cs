@@ -13,7 +13,7 @@ public class Score : MonoBehaviour
 	inimigosmortos = PlayerPrefs.GetInt("enemiesmortos");
 	Highinimigosmortos = PlayerPrefs.GetInt("High");
 	// The text shows the best score from before this run.
-	Highinimigosmortoscontador.text = string.Format("{0}", Highinimigosmortos.ToString("0"));
+	Highinimigosmortoscontador.text = Highinimigosmortos.ToString("0");
 	// A new record is saved, but the text above is not updated with it.
 	if (inimigosmortos > Highinimigosmortos){
 	PlayerPrefs.SetInt("High", inimigosmortos);

@@ -104,7 +104,7 @@ public class enemy : MonoBehaviour
 			Vector3 velocity = rigidbody.velocity.normalized * moveSpeed * 3;
 			rigidbody.velocity = velocity;
 		}
-		if (!(moveSpeed <= MaxSpeed))
+		if (moveSpeed > MaxSpeed)
 		{
 			moveSpeed = MaxSpeed;
 		}
