@@ -23,18 +23,18 @@ public class bar : MonoBehaviour
         if (p1 == null) p1 = GameObject.FindGameObjectWithTag("Player");
         // Visible world width: height (2 * orthographicSize) times aspect, e.g. size 5 at 16:9
         // gives about 17.8.
-        float camHeight = Camera.main.orthographicSize * 2 * Screen.width / Screen.height;
+        float camWidth = Camera.main.orthographicSize * 2 * Screen.width / Screen.height;
         // A player coordinate of zero makes that axis infinite.
-        transform.localScale = new Vector3(camHeight / p1.transform.position.x, camHeight / p1.transform.position.y, camHeight / p1.transform.position.z);
+        transform.localScale = new Vector3(camWidth / p1.transform.position.x, camWidth / p1.transform.position.y, camWidth / p1.transform.position.z);
         if (ps == 1)
         {
-            Shining1 Shining11 = (Shining1)p1.GetComponent(typeof(Shining1));
-            energia = Shining11.energia;
+            Shining1 shining = (Shining1)p1.GetComponent(typeof(Shining1));
+            energia = shining.energia;
         }
 
         // Energy 0..100 maps to cutoff 1..0, e.g. 25 gives 0.75.
-        float aux = 1 - (energia / 100);
-        gameObject.renderer.material.SetFloat("_Cutoff", aux);
+        float cutoff = 1 - (energia / 100);
+        gameObject.renderer.material.SetFloat("_Cutoff", cutoff);
     }
 
     public virtual void Main()

@@ -43,8 +43,8 @@ public class barra2 : MonoBehaviour
         if (p1 == null) p1 = GameObject.FindGameObjectWithTag("Player");
         if (ps == 1)
         {
-            Shining1 Shining12 = (Shining1)p1.GetComponent(typeof(Shining1));
-            energia = Shining12.energia;
+            Shining1 shining = (Shining1)p1.GetComponent(typeof(Shining1));
+            energia = shining.energia;
         }
     }
 

@@ -209,7 +209,7 @@ public class enemy : MonoBehaviour
 
 	public virtual void DropEnergi()
 	{
-		for (int energilala = 0; energilala < quantenergi; energilala++)
+		for (int i = 0; i < quantenergi; i++)
 		{
 			Instantiate(energiobj, transform.position, transform.rotation);
 		}
