@@ -8,11 +8,11 @@ public class Loading : MonoBehaviour
 	public float time;
 	
 	/// <summary>
-	/// A sleep timeout of -1 keeps the screen on.
+	/// NeverSleep keeps the screen on.
 	/// </summary>
 	public virtual void Awake()
 	{
-	Screen.sleepTimeout = -1;
+	Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	public virtual void Start()

@@ -10,8 +10,8 @@ public class Social : MonoBehaviour
 
     public virtual void Awake()
     {
-        // -1 is SleepTimeout.NeverSleep, which keeps the screen on.
-        Screen.sleepTimeout = -1;
+        // NeverSleep keeps the screen on.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         // GameObject.Find returns null when no object has this exact name, which makes the call
         // throw.
         youtubeicon = GameObject.Find("socialY").guiTexture;

@@ -80,7 +80,7 @@ public class Jobs : Fresh
 	public void Loading_keeps_the_screen_awake_and_loads_the_menu_after_its_time()
 	{
 		Scenes.Build("Loading");
-		Assert.Equal(-1, Screen.sleepTimeout);
+		Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
 		Run(1.95f);
 		Assert.Null(loaded);
 		Run(0.1f);
