@@ -52,7 +52,7 @@ public class barra2 : MonoBehaviour
     {
         GUI.depth = guiDepth;
         // OnGUI also runs for layout and input events, so draw only on Repaint.
-        if (Event.current.type.Equals(EventType.Repaint))
+        if (Event.current.type == EventType.Repaint)
         {
             // Position scales with dif; size is a fraction of the screen.
             var r = new Rect(x * dif, y * dif, Screen.width * w, Screen.height * h);
