@@ -39,8 +39,9 @@ public class ComboHit : MonoBehaviour
 	{
 	// The shared count is read from PlayerPrefs, so any script can raise it without holding a
 	// reference here. A new count stops the break timer, so the count's block below starts it again.
-	if (cf != PlayerPrefs.GetInt("ComboHit")) timetobreak = 0;
-	cf = PlayerPrefs.GetInt("ComboHit");
+	int count = PlayerPrefs.GetInt("ComboHit");
+	if (cf != count) timetobreak = 0;
+	cf = count;
 	}
 	
 	public virtual void Update()
