@@ -124,14 +124,15 @@ public class Shining1 : MonoBehaviour
         // efeito confuso
         if (efeitoconfuso == true)
         {
-            // DesativEfeitos starts again once the one running has ended, while a flag stays set.
-            if (!desativandoEfeitos) StartCoroutine(DesativEfeitos());
+            // A new DesativEfeitos coroutine starts on every frame the flag stays set; it ends at once
+            // while another copy runs.
+            StartCoroutine(DesativEfeitos());
         }
 
         // efeito paralisado
         if (efeitoparalisado == true)
         {
-            if (!desativandoEfeitos) StartCoroutine(DesativEfeitos());
+            StartCoroutine(DesativEfeitos());
             // paralieffect runs from 1 down and resets to 1 after passing 0. From 0.5 down the
             // hero is held still, so each second is about half free and half frozen.
             if (paralieffect > 0)
@@ -151,14 +152,14 @@ public class Shining1 : MonoBehaviour
         {
             // With controlar false, taps are ignored until DesativEfeitos sets it back to true.
             controlar = false;
-            if (!desativandoEfeitos) StartCoroutine(DesativEfeitos());
+            StartCoroutine(DesativEfeitos());
         }
 
         // efeito sono
         if (efeitodormindo == true)
         {
             controlar = false;
-            if (!desativandoEfeitos) StartCoroutine(DesativEfeitos());
+            StartCoroutine(DesativEfeitos());
         }
 
         // efeito envenenado
@@ -166,7 +167,7 @@ public class Shining1 : MonoBehaviour
         {
             // Reapplied every frame while poisoned and moving. For example, MaxMoveSpeed 10 gives 5.
             if (moveSpeed > 0) moveSpeed = MaxMoveSpeed / 2;
-            if (!desativandoEfeitos) StartCoroutine(DesativEfeitos());
+            StartCoroutine(DesativEfeitos());
         }
 
         // The sword swing runs only once the hero has stopped within 1 unit of the destination.
@@ -479,6 +480,8 @@ public class Shining1 : MonoBehaviour
     /// </summary>
     public IEnumerator DesativEfeitos()
     {
+        if (desativandoEfeitos)
+            yield break;
         desativandoEfeitos = true;
         if (efeitoconfuso == true)
         {
